@@ -43,8 +43,9 @@ namespace DSPMechaConfig
         [HarmonyPatch(typeof(Mecha), "Export")]
         private class Patch2
         {
-            private static void Prefix(Mecha __instance)
+            private static void Prefix(Mecha __instance, out float __state)
             {
+                __state = __instance.buildArea;
                 // Undoes the load-time doubling before the value is written, so 200 is saved as
                 // 100. The floor of 80 is half the load floor of 160.
                 __instance.buildArea /= 2;
@@ -53,6 +54,11 @@ namespace DSPMechaConfig
                     __instance.buildArea = 80f;
                 }
                 Debug.Log("机器人建造范围：" + __instance.buildArea);
+            }
+
+            private static void Postfix(Mecha __instance, float __state)
+            {
+                __instance.buildArea = __state;
             }
         }
 

@@ -1,23 +1,16 @@
-// Stand-ins for BepInEx, Unity and the game, and a host program that plays them.
+// Stand-ins for BepInEx, Unity and the game, and a host that plays them.
 using System;
 using System.IO;
 using System.Reflection;
-using BepInEx;
 
 namespace BepInEx
 {
-    public class BepInPlugin : Attribute
+    public class BepInPlugin(string guid, string name, string version) : Attribute
     {
-        public BepInPlugin(string guid, string name, string version)
-        {
-        }
     }
 
-    public class BepInProcess : Attribute
+    public class BepInProcess(string processName) : Attribute
     {
-        public BepInProcess(string processName)
-        {
-        }
     }
 
     public class ManualLogSource
@@ -25,18 +18,14 @@ namespace BepInEx
         public void LogInfo(object data) => Console.WriteLine(data);
     }
 
-    public class BaseUnityPlugin : UnityEngine.MonoBehaviour
+    public class BaseUnityPlugin
     {
-        protected ManualLogSource Logger { get; } = new ManualLogSource();
+        protected ManualLogSource Logger = new ManualLogSource();
     }
 }
 
 namespace UnityEngine
 {
-    public class MonoBehaviour
-    {
-    }
-
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
@@ -65,7 +54,7 @@ public static class Host
     {
         foreach (Type type in Assembly.LoadFrom(args[0]).GetTypes())
         {
-            if (type.IsDefined(typeof(BepInPlugin)))
+            if (type.IsDefined(typeof(BepInEx.BepInPlugin)))
             {
                 type.GetMethod("Start", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Activator.CreateInstance(type), null);
             }

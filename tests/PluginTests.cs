@@ -26,7 +26,9 @@ public class PluginTests
     public void SavingHalvesBuildArea(float buildArea, string save)
     {
         StringWriter writer = new StringWriter();
-        new Mecha { buildArea = buildArea }.Export(writer);
+        Mecha mecha = new Mecha { buildArea = buildArea };
+        mecha.Export(writer);
         Assert.Equal(save, writer.ToString().Trim());
+        Assert.Equal(buildArea, mecha.buildArea);
     }
 }
