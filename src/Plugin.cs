@@ -19,8 +19,8 @@ namespace DSPMechaConfig
             Harmony harmony = new Harmony(GUID);
             // Applies the nested HarmonyPatch classes below.
             harmony.PatchAll();
-            Logger.LogInfo("current version: " + Plugin.VERSION);
-            Logger.LogInfo("for game version: " + Plugin.GAME_VERSION);
+            Logger.LogInfo("current version: " + VERSION);
+            Logger.LogInfo("for game version: " + GAME_VERSION);
             Logger.LogInfo("current game version: " + GameConfig.gameVersion.ToFullString());
         }
 
