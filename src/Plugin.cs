@@ -25,7 +25,7 @@ namespace DSPMechaConfig
         }
 
         [HarmonyPatch(typeof(Mecha), "Import")]
-        private class Patch
+        private class ImportPatch
         {
             private static void Postfix(Mecha __instance)
             {
@@ -41,7 +41,7 @@ namespace DSPMechaConfig
         }
 
         [HarmonyPatch(typeof(Mecha), "Export")]
-        private class Patch2
+        private class ExportPatch
         {
             private static void Prefix(Mecha __instance, out float __state)
             {
